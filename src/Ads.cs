@@ -55,10 +55,12 @@ public class Ads : MonoBehaviour
 		rewardBasedVideo.LoadAd (request,"YOUR_ADMOB_REWARDED_ID");
 	}
 	/// <summary>
+	/// The player gets 5000 coins.
 	/// Scene 0 refreshes the store and any other scene refreshes the play screen. Another video is
 	/// requested straight away so the next show can find one ready.
 	/// </summary>
 	public  void HandleRewardBasedVideoClosed (object sender, EventArgs args) {
+		PlayerRManager.player.coins += 5000;
 
 		if (SceneManager.GetActiveScene().buildIndex == 0) {
 			ShowMessage.msg.showMsg ("Get 5000 Coins!");
