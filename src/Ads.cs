@@ -102,6 +102,7 @@ public class Ads : MonoBehaviour
 		}
 	}
 	public void loadAdMobInterstitial(){
+		interstitial?.Destroy ();
 		interstitial = new InterstitialAd(INTERSID);
 		AdRequest request = new AdRequest.Builder().Build();
 		interstitial.LoadAd(request);
@@ -109,6 +110,7 @@ public class Ads : MonoBehaviour
 
 	}
 	public void loadAdMobInterstitial2(){
+		interstitial2?.Destroy ();
 		interstitial2 = new InterstitialAd(INTERSID);
 		AdRequest request = new AdRequest.Builder().Build();
 		interstitial2.LoadAd(request);
@@ -159,6 +161,7 @@ public class Ads : MonoBehaviour
 				UnityAds.unityads.ShowAds ();
 			}
 			Chartboost.cacheInterstitial (CBLocation.Default);
+			interstitial0?.Destroy ();
 			interstitial0 = new InterstitialAd(INTERSID);
 			AdRequest request = new AdRequest.Builder().Build();
 			interstitial0.LoadAd(request);
@@ -281,6 +284,7 @@ public class Ads : MonoBehaviour
 			return true;
 		} 
 		else {
+			interstitial0?.Destroy ();
 			interstitial0 = new InterstitialAd(INTERSID);
 			AdRequest request = new AdRequest.Builder().Build();
 			interstitial0.LoadAd(request);

@@ -23,14 +23,14 @@ namespace GoogleMobileAds.Api
 	{
 		public static bool hasAds = true;
 		protected string kind, id;
-		bool loaded;
+		bool loaded, destroyed;
 		public event EventHandler<EventArgs> OnAdLoaded;
 
 		public void LoadAd (AdRequest request)
 		{
 			new Thread (() => {
 				Thread.Sleep (50);
-				if (hasAds) {
+				if (hasAds && !destroyed) {
 					loaded = true;
 					Print ("loaded");
 					OnAdLoaded?.Invoke (this, EventArgs.Empty);
@@ -41,6 +41,12 @@ namespace GoogleMobileAds.Api
 		public bool IsLoaded ()
 		{
 			return loaded;
+		}
+
+		public void Destroy ()
+		{
+			destroyed = true;
+			loaded = false;
 		}
 
 		public virtual void Show ()
