@@ -89,8 +89,7 @@ public class Ads : MonoBehaviour
 	}
 	public void showAdmob(){
 		try	{
-			string adUnitId = BANNERID;
-			_bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
+			_bannerView = new BannerView(BANNERID, AdSize.Banner, AdPosition.Bottom);
 
 			// Create an empty ad request.
 			AdRequest request = new AdRequest.Builder().Build();
