@@ -299,17 +299,17 @@ public class Ads : MonoBehaviour
 	/// </summary>
 	public bool showChartboostOnly(){
 		
-		bool b = false;
+		bool shown = false;
 		if (!CheckInterstitialLoaded ()) {
 			loadAdMobInterstitial ();
 		}
 		
 		if (Chartboost.hasInterstitial (CBLocation.Default)) {			
 			Chartboost.showInterstitial (CBLocation.Default);
-			b = true;
+			shown = true;
 		}
 		Chartboost.cacheInterstitial (CBLocation.Default);
-		return b;
+		return shown;
 	}
 	public void displayAdmob(){
 		
