@@ -52,7 +52,7 @@ public class Ads : MonoBehaviour
 		rewardBasedVideo = RewardBasedVideoAd.Instance;
 		rewardBasedVideo.OnAdClosed += HandleRewardBasedVideoClosed;
 		AdRequest request = new AdRequest.Builder ().Build ();
-		rewardBasedVideo.LoadAd (request,"YOUR_ADMOB_REWARDED_ID");
+		rewardBasedVideo.LoadAd (request,AdsIds.admobRewardId);
 	}
 	/// <summary>
 	/// The player gets 5000 coins.
@@ -71,7 +71,7 @@ public class Ads : MonoBehaviour
 			PlayUI.playUIScript.updatePlayData ();
 		}
 		AdRequest request = new AdRequest.Builder ().Build ();
-		rewardBasedVideo.LoadAd (request,"YOUR_ADMOB_REWARDED_ID");
+		rewardBasedVideo.LoadAd (request,AdsIds.admobRewardId);
 	}
 	/// <summary>
 	/// When no video is ready this returns false and starts a load, so the caller can fall back.
@@ -83,7 +83,7 @@ public class Ads : MonoBehaviour
 			return true;
 		} else {
 			AdRequest request = new AdRequest.Builder ().Build ();
-			rewardBasedVideo.LoadAd (request,"YOUR_ADMOB_REWARDED_ID");
+			rewardBasedVideo.LoadAd (request,AdsIds.admobRewardId);
 			return false;
 		}
 	}
