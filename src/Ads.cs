@@ -96,7 +96,7 @@ public class Ads : MonoBehaviour
 			// Load the banner with the request.
 			_bannerView.LoadAd(request);
 		}
-		catch (System.Exception ex)
+		catch (System.Exception)
 		{
 		}
 	}
